@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using LansaNix.Framework.CFDi.Common;
 using LansaNix.Framework.CFDi.Common.Entity.Contract.CFDi;
-using LansaNix.Framework.Common.CFDiTFD;
 
 namespace LansaNix.Framework.CFDi.Business.Entity.Contract
 {

@@ -1,4 +1,3 @@
-using LansaNix.Framework.Common.CFD.Util;
 using System.Runtime.Serialization;
 using System.Xml;
 using System.Xml.Serialization;

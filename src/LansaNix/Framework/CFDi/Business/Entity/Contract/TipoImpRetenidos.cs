@@ -1,0 +1,11 @@
+namespace LansaNix.Framework.CFDi.Business.Entity.Contract
+{
+    /// <summary>
+    /// Impuesto retenido.
+    /// </summary>
+    public enum TipoImpRetenidos
+    {
+        ISR,
+        IVA
+    }
+}

@@ -1,0 +1,11 @@
+namespace LansaNix.Framework.CFDi.Business.Entity.Contract
+{
+    /// <summary>
+    /// Impuesto trasladado.
+    /// </summary>
+    public enum TipoImpTranslados
+    {
+        IVA,
+        IEPS
+    }
+}
