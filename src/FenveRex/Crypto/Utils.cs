@@ -190,7 +190,6 @@ namespace FenveRex.Crypto
                 pkcs8.SetParams(ProcessPassword(password, false, false), privateKeyArray);
                 RSACryptoServiceProvider privateKey = pkcs8.DERPkcs8();
                 RSACryptoServiceProvider publicKey = pkcs8.DecodeX509PublicKey(cert.GetPublicKey());
-                cert.PrivateKey = privateKey;
                 byte[] data = privateKey.SignData(testarry, new MD5CryptoServiceProvider());
                 if (publicKey.VerifyData(testarry, new MD5CryptoServiceProvider(), data))
                 {
