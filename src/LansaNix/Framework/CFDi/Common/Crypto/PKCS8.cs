@@ -47,7 +47,7 @@ namespace LansaNix.Framework.CFDi.Common.Crypto
             RequireAlgorithm(keyDerivation, OidPBKDF2);
             DerReader pbkdf2 = keyDerivation.ReadSequence();
             byte[] salt = pbkdf2.Read(OctetString);
-            int iterations = (int)ToInt64(pbkdf2.Read(Integer));
+            int iterations = ToInt32(pbkdf2.Read(Integer));
             if (pbkdf2.HasData && pbkdf2.NextTag == Integer)
             {
                 pbkdf2.Read(Integer);
@@ -169,13 +169,13 @@ namespace LansaNix.Framework.CFDi.Common.Crypto
             return oid.ToString();
         }
 
-        private static long ToInt64(byte[] value)
+        private static int ToInt32(byte[] value)
         {
             if (value.Length == 0 || value.Length > 4 || (value[0] & 0x80) != 0)
             {
                 throw Malformed();
             }
-            long result = 0;
+            int result = 0;
             foreach (byte b in value)
             {
                 result = (result << 8) | b;
