@@ -10,7 +10,7 @@ using LansaNix.Framework.CFDi.Business.Entity.Contract;
 namespace LansaNix.Framework.CFDi.Example
 {
     /// <summary>
-    /// Valida un CSD y escribe la solicitud de cancelación de un CFDi firmada con su certificado.
+    /// Valida un CSD y escribe la solicitud de cancelación de un CFDi que lleva su certificado.
     /// </summary>
     internal static class Program
     {
