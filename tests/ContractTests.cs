@@ -70,7 +70,13 @@ namespace LansaNix.Framework.CFDi.Tests
                 {
                     Items = new ComplementoCfdiBase[]
                     {
-                        new Nomina { NumEmpleado = "E-7", FechaPago = new DateTime(2026, 12, 15) },
+                        new Nomina
+                        {
+                            NumEmpleado = "E-7",
+                            FechaPago = new DateTime(2026, 12, 15),
+                            Incapacidades = new List<NominaIncapacidad> { new NominaIncapacidad { DiasIncapacidad = 2m } },
+                            HorasExtras = new List<NominaHorasExtra> { new NominaHorasExtra() }
+                        },
                         new ComplementoINE { TipoProceso = "Ordinario", Entidad = new[] { new INEEntidad { ClaveEntidad = "NLE" } } }
                     }
                 }
@@ -90,6 +96,7 @@ namespace LansaNix.Framework.CFDi.Tests
             Assert.Equal(2, cfdi.Complemento.Items.Length);
             Nomina nomina = Assert.IsType<Nomina>(cfdi.Complemento.Items[0]);
             Assert.Equal("E-7", nomina.NumEmpleado);
+            Assert.Equal(2m, Assert.Single(nomina.Incapacidades).DiasIncapacidad);
             Assert.Equal("1.1", nomina.Version);
             ComplementoINE ine = Assert.IsType<ComplementoINE>(cfdi.Complemento.Items[1]);
             Assert.Equal("Ordinario", ine.TipoProceso);
@@ -119,6 +126,8 @@ namespace LansaNix.Framework.CFDi.Tests
 
             XElement complemento = XDocument.Parse(xml).Root.Element("Complemento");
             Assert.Equal(new[] { "Nomina", "ComplementoINE" }, complemento.Elements().Select(e => e.Name.LocalName));
+            Assert.Equal("Incapacidad", complemento.Element("Nomina").Element("Incapacidades").Elements().Single().Name.LocalName);
+            Assert.Equal("HorasExtra", complemento.Element("Nomina").Element("HorasExtras").Elements().Single().Name.LocalName);
             AssertCFDiRequest(ReadXml<CFDiRequestV2>(xml));
         }
 
@@ -127,8 +136,22 @@ namespace LansaNix.Framework.CFDi.Tests
         {
             var complemento = new Complemento
             {
-                Items = new ComplementoCfdiBase[] { new NominaV2 { TipoNomina = "O" }, new ImpuestosLocales { TotaldeTraslados = 3m }, new RecepcionPagos() }
+                Items = new ComplementoCfdiBase[]
+                {
+                    new NominaV2
+                    {
+                        TipoNomina = "O",
+                        Incapacidades = new[] { new NominaIncapacidad_v33 { DiasIncapacidad = 2 } },
+                        OtrosPagos = new[] { new NominaOtroPago { Clave = "002" } }
+                    },
+                    new ImpuestosLocales { TotaldeTraslados = 3m },
+                    new RecepcionPagos()
+                }
             };
+
+            XElement nomina = XDocument.Parse(WriteXml(complemento)).Root.Element("NominaV2");
+            Assert.Equal("Incapacidad", nomina.Element("Incapacidades").Elements().Single().Name.LocalName);
+            Assert.Equal("OtroPago", nomina.Element("OtrosPagos").Elements().Single().Name.LocalName);
 
             foreach (Complemento back in new[] { RoundTrip(complemento), ReadXml<Complemento>(WriteXml(complemento)) })
             {
@@ -200,7 +223,7 @@ namespace LansaNix.Framework.CFDi.Tests
         {
             var factura = new XmlDocument();
             factura.LoadXml("<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/3\" Folio=\"A-100\"/>");
-            var response = new CFDiTimbradoResponse { Factura = factura.DocumentElement, UUID = "uuid", VersionImpresa = new byte[] { 9, 8, 7 } };
+            var response = new CFDiTimbradoResponse { Factura = factura.DocumentElement, UUID = "uuid", VersionImpresa = new byte[] { 9, 8, 7 }, FechaRespuesta = new DateTime(2026, 12, 14) };
 
             CFDiTimbradoResponse back = RoundTrip(response);
             ErrorResponse error = RoundTrip(new ErrorResponse { ErrorID = "301", Mensaje = "Sello invalido" });
@@ -209,6 +232,7 @@ namespace LansaNix.Framework.CFDi.Tests
             Assert.Equal("A-100", back.Factura.GetAttribute("Folio"));
             Assert.Equal("uuid", back.UUID);
             Assert.Equal(new byte[] { 9, 8, 7 }, back.VersionImpresa);
+            Assert.Equal(new DateTime(2026, 12, 14), back.FechaRespuesta);
             Assert.Equal("301", error.ErrorID);
             Assert.Equal("Sello invalido", error.Mensaje);
         }

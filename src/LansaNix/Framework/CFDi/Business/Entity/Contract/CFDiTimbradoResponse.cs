@@ -26,7 +26,7 @@ namespace LansaNix.Framework.CFDi.Business.Entity.Contract
         [XmlAttribute, DataMember]
         public string UUID { get; set; }
 
-         [XmlAttribute, MessageBodyMember]
+         [XmlAttribute, DataMember]
         public DateTime FechaRespuesta { get; set; }
 
          /// <summary>

@@ -73,7 +73,7 @@ namespace LansaNix.Framework.CFDi.Business.Entity.Contract
         /// string given here. IsNullable = false means null entries are left out rather than
         /// written as nil elements.
         /// </summary>
-        [System.Xml.Serialization.XmlArrayItemAttribute("Incapacidades", IsNullable = false)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Incapacidad", IsNullable = false)]
         [DataMember]
         public NominaIncapacidad_v33[] Incapacidades { get; set; }
 
@@ -87,7 +87,7 @@ namespace LansaNix.Framework.CFDi.Business.Entity.Contract
         /// Each item element is named by the string given here, so the element name differs from
         /// the property name OtrosPagos.
         /// </summary>
-        [System.Xml.Serialization.XmlArrayItemAttribute("OtroPagos", IsNullable = false)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("OtroPago", IsNullable = false)]
         [DataMember]
         public NominaOtroPago[] OtrosPagos { get; set; }
 

@@ -40,15 +40,15 @@ namespace LansaNix.Framework.CFDi.Business.Entity.Contract
         public NominaDeducciones Deducciones { get; set; }
 
         /// <summary>
-        /// The wrapper and item elements are both named Incapacidades. HorasExtras below follows
+        /// The wrapper is named Incapacidades and each item Incapacidad. HorasExtras below follows
         /// the same pattern.
         /// </summary>
         [DataMember(IsRequired = false)]
-        [XmlArrayItem(Type = typeof(NominaIncapacidad), ElementName = "Incapacidades")]
+        [XmlArrayItem(Type = typeof(NominaIncapacidad), ElementName = "Incapacidad")]
         public List<NominaIncapacidad> Incapacidades { get; set; }
 
         [DataMember(IsRequired = false)]
-        [XmlArrayItem(Type = typeof(NominaHorasExtra), ElementName = "HorasExtras")]
+        [XmlArrayItem(Type = typeof(NominaHorasExtra), ElementName = "HorasExtra")]
         public List<NominaHorasExtra> HorasExtras { get; set; }
 
         [DataMember(IsRequired = true), XmlAttribute]
