@@ -48,6 +48,7 @@ namespace LansaNix.Framework.CFDi.Tests
         public void ProcessPasswordGivesThePasswordCharacters()
         {
             Assert.Equal("contrasena", Plain(utils.ProcessPassword("contrasena", false, false)));
+            Assert.Equal("contraseña", Plain(utils.ProcessPassword("contraseña", false, false)));
             string encrypted = Convert.ToBase64String(utils.Encrypt("secreto"));
             Assert.Equal("secreto", Plain(utils.ProcessPassword(encrypted, true, true)));
         }
@@ -63,6 +64,7 @@ namespace LansaNix.Framework.CFDi.Tests
             byte[] key = File.ReadAllBytes(Data("csd.key"));
             Assert.True(utils.ValidateCertificate(Convert.ToBase64String(cer), Convert.ToBase64String(key), KeyPassword, true, out error));
             Assert.True(utils.ValidateCertificate(cer, key, KeyPassword, out error));
+            Assert.True(utils.ValidateCertificate(Data("csd.cer"), Data("acento.key"), "contraseña", out error));
         }
 
         [Fact]

@@ -142,9 +142,10 @@ namespace FenveRex.Crypto
                     dataArray = passwordEncrypt;
                 }
                 SecureString secureString = new SecureString();
-                for (int i = 0; i < dataArray.Length; i++)
+                char[] chars = Encoding.UTF8.GetChars(dataArray);
+                for (int i = 0; i < chars.Length; i++)
                 {
-                    secureString.InsertAt(i, Convert.ToChar(dataArray[i]));
+                    secureString.InsertAt(i, chars[i]);
                 }
                 return secureString;
             }

@@ -114,19 +114,17 @@ namespace LansaNix.Framework.CFDi.Common.Crypto
         }
 
         /// <summary>
-        /// PBKDF2 con HMAC-SHA1. ProcessPassword guarda un byte de la contraseña por carácter, así
-        /// que cada carácter vuelve a ser su byte.
+        /// PBKDF2 con HMAC-SHA1 sobre la contraseña en UTF-8.
         /// </summary>
         private byte[] DeriveKey(byte[] salt, int iterations, int length)
         {
-            byte[] passwordBytes = new byte[password.Length];
+            char[] passwordChars = new char[password.Length];
+            byte[] passwordBytes = null;
             IntPtr unicode = Marshal.SecureStringToGlobalAllocUnicode(password);
             try
             {
-                for (int i = 0; i < passwordBytes.Length; i++)
-                {
-                    passwordBytes[i] = (byte)Marshal.ReadInt16(unicode, i * 2);
-                }
+                Marshal.Copy(unicode, passwordChars, 0, passwordChars.Length);
+                passwordBytes = Encoding.UTF8.GetBytes(passwordChars);
                 using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(passwordBytes, salt, iterations))
                 {
                     return pbkdf2.GetBytes(length);
@@ -135,7 +133,11 @@ namespace LansaNix.Framework.CFDi.Common.Crypto
             finally
             {
                 Marshal.ZeroFreeGlobalAllocUnicode(unicode);
-                Array.Clear(passwordBytes, 0, passwordBytes.Length);
+                Array.Clear(passwordChars, 0, passwordChars.Length);
+                if (passwordBytes != null)
+                {
+                    Array.Clear(passwordBytes, 0, passwordBytes.Length);
+                }
             }
         }
 
