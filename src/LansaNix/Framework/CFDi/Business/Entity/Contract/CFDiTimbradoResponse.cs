@@ -1,5 +1,4 @@
 using System;
-using System.ServiceModel;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
