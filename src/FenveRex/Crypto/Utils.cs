@@ -25,12 +25,9 @@ namespace FenveRex.Crypto
             var sha = new SHA512Managed();
 
             byte[] sha512Bytes = null;
-            CryptoStream fileEncryptor = null;
+            CryptoStream cryptoStream = null;
             byte[] finalKey;
             var initVector = new byte[8];
-            byte[] single = data;
-            int i = 0;
-            int j = 0;
 
             try
             {
@@ -38,23 +35,22 @@ namespace FenveRex.Crypto
                 sha512Bytes = sha.ComputeHash(Encoding.ASCII.GetBytes(keyRSA));
                 sha.Clear();
                 finalKey = new byte[myTripleDes.KeySize/8];
-                for (i = 0; i < myTripleDes.KeySize/8; i++)
+                for (int i = 0; i < myTripleDes.KeySize/8; i++)
                 {
                     finalKey[i] = sha512Bytes[i];
                 }
-                for (j = 0; j < 8; j++)
+                for (int j = 0; j < 8; j++)
                 {
                     initVector[j] = sha512Bytes[j + 1];
                 }
                 myTripleDes.Key = finalKey;
                 myTripleDes.IV = initVector;
-                    var msOutput = new MemoryStream();
-                    fileEncryptor = new CryptoStream(msOutput, myTripleDes.CreateEncryptor(), CryptoStreamMode.Write);
-                    fileEncryptor.Write(single, 0, single.Length);
-                fileEncryptor.FlushFinalBlock();
-                fileEncryptor.Close();
-                    byte[] hashData = msOutput.ToArray();
-                return hashData;
+                var msOutput = new MemoryStream();
+                cryptoStream = new CryptoStream(msOutput, myTripleDes.CreateEncryptor(), CryptoStreamMode.Write);
+                cryptoStream.Write(data, 0, data.Length);
+                cryptoStream.FlushFinalBlock();
+                cryptoStream.Close();
+                return msOutput.ToArray();
             }
             catch (Exception)
             {
@@ -81,12 +77,9 @@ namespace FenveRex.Crypto
             var sha = new SHA512Managed();
 
             byte[] sha512Bytes = null;
-            CryptoStream fileEncryptor = null;
+            CryptoStream cryptoStream = null;
             byte[] finalKey;
             var initVector = new byte[8];
-            byte[] single = data;
-            int i = 0;
-            int j = 0;
 
             try
             {
@@ -94,11 +87,11 @@ namespace FenveRex.Crypto
                 sha512Bytes = sha.ComputeHash(Encoding.ASCII.GetBytes(keyRSA));
                 sha.Clear();
                 finalKey = new byte[myTripleDes.KeySize / 8];
-                for (i = 0; i < myTripleDes.KeySize / 8; i++)
+                for (int i = 0; i < myTripleDes.KeySize / 8; i++)
                 {
                     finalKey[i] = sha512Bytes[i];
                 }
-                for (j = 0; j < 8; j++)
+                for (int j = 0; j < 8; j++)
                 {
                     initVector[j] = sha512Bytes[j + 1];
                 }
@@ -107,12 +100,11 @@ namespace FenveRex.Crypto
 
 
                 var msOutput = new MemoryStream();
-                fileEncryptor = new CryptoStream(msOutput, myTripleDes.CreateDecryptor(), CryptoStreamMode.Write);
-                fileEncryptor.Write(single, 0, single.Length);
-                fileEncryptor.FlushFinalBlock();
-                fileEncryptor.Close();
-                byte[] hashData = msOutput.ToArray();
-                return hashData;
+                cryptoStream = new CryptoStream(msOutput, myTripleDes.CreateDecryptor(), CryptoStreamMode.Write);
+                cryptoStream.Write(data, 0, data.Length);
+                cryptoStream.FlushFinalBlock();
+                cryptoStream.Close();
+                return msOutput.ToArray();
             }
             catch (Exception)
             {
@@ -174,7 +166,7 @@ namespace FenveRex.Crypto
         {
             try
             {
-                byte[] testarry = new byte[] { (byte)'H', (byte)'o', (byte)'l', (byte)'a' };
+                byte[] testArray = new byte[] { (byte)'H', (byte)'o', (byte)'l', (byte)'a' };
                 X509Certificate2 cert = new X509Certificate2(certArray);
                 if (cert.NotAfter <= DateTime.Now)
                 {
@@ -191,8 +183,8 @@ namespace FenveRex.Crypto
                 pkcs8.SetParams(ProcessPassword(password, false, false), privateKeyArray);
                 RSACryptoServiceProvider privateKey = pkcs8.DERPkcs8();
                 RSACryptoServiceProvider publicKey = pkcs8.DecodeX509PublicKey(cert.GetPublicKey());
-                byte[] data = privateKey.SignData(testarry, new MD5CryptoServiceProvider());
-                if (publicKey.VerifyData(testarry, new MD5CryptoServiceProvider(), data))
+                byte[] data = privateKey.SignData(testArray, new MD5CryptoServiceProvider());
+                if (publicKey.VerifyData(testArray, new MD5CryptoServiceProvider(), data))
                 {
                     error = String.Empty;
                     return true;
